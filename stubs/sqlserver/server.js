@@ -29,7 +29,7 @@ async function rpc(d) {
   const names = [], values = [];
   for (o += 2; o < d.length;) {
     const name = d.toString('ucs2', o + 1, o += 1 + 2 * d[o]);
-    o += 1 + 1 + 2 + 5;
+    o += 1 + 1 + 2 + 5; // status, type 0xE7, max length, collation
     const len = d.readUInt16LE(o);
     o += 2;
     names.push(`${ident(name)} => $${names.length + 1}`);
