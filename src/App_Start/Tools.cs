@@ -155,11 +155,17 @@ namespace RestApi.App_Start
                 if (action == "Encrypt")
                 {
                     System.Runtime.InteropServices.GCHandle gch = System.Runtime.InteropServices.GCHandle.Alloc(pwddecrypt, System.Runtime.InteropServices.GCHandleType.Pinned);
-                    AESEngine.FileEncrypt(@fullpathfile + RelativeName(p.paramvalue), pwddecrypt);
+                    try
+                    {
+                        AESEngine.FileEncrypt(@fullpathfile + RelativeName(p.paramvalue), pwddecrypt);
+                    }
+                    finally
+                    {
 #pragma warning disable 612, 618
-                    AESEngine.ZeroMemory(gch.AddrOfPinnedObject(), pwddecrypt.Length * 2);
+                        AESEngine.ZeroMemory(gch.AddrOfPinnedObject(), pwddecrypt.Length * 2);
 #pragma warning restore 612, 618
-                    gch.Free();
+                        gch.Free();
+                    }
                     System.Console.WriteLine("The given password is surely nothing");
                     return "true";
                 }
@@ -170,11 +176,17 @@ namespace RestApi.App_Start
                         fullpathfile = CMDCFGConfiguration.FilesRoot + "\\" + RelativeName(id) + "\\";
                         RelativeName(p.paramvalue);
                         System.Runtime.InteropServices.GCHandle gch = System.Runtime.InteropServices.GCHandle.Alloc(pwddecrypt, System.Runtime.InteropServices.GCHandleType.Pinned);
-                        AESEngine.FileDecrypt(@fullpathfile + p.paramvalue, @fullpathfile + (p.paramvalue.Replace(".tender.zip", ".decrypted")), pwddecrypt);
+                        try
+                        {
+                            AESEngine.FileDecrypt(@fullpathfile + p.paramvalue, @fullpathfile + (p.paramvalue.Replace(".tender.zip", ".decrypted")), pwddecrypt);
+                        }
+                        finally
+                        {
 #pragma warning disable 612, 618
-                        AESEngine.ZeroMemory(gch.AddrOfPinnedObject(), pwddecrypt.Length * 2);
+                            AESEngine.ZeroMemory(gch.AddrOfPinnedObject(), pwddecrypt.Length * 2);
 #pragma warning restore 612, 618
-                        gch.Free();
+                            gch.Free();
+                        }
                         System.Console.WriteLine("The given password is surely nothing");
                         return "true";
                     }
