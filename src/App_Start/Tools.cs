@@ -119,7 +119,7 @@ namespace RestApi.App_Start
                 string fullpathfile = CMDCFGConfiguration.FilesRoot;
                 ErrorMessage = "";
                 FileUploadClass fuc = new FileUploadClass();
-                fuc.FileUpload(data, true, fullpathfile + "" + RelativeName(p?.paramvalue));
+                fuc.FileUpload(data, true, fullpathfile + RelativeName(p?.paramvalue));
 
                 return true;
             }
@@ -157,7 +157,7 @@ namespace RestApi.App_Start
                     System.Runtime.InteropServices.GCHandle gch = System.Runtime.InteropServices.GCHandle.Alloc(pwddecrypt, System.Runtime.InteropServices.GCHandleType.Pinned);
                     try
                     {
-                        AESEngine.FileEncrypt(@fullpathfile + RelativeName(p.paramvalue), pwddecrypt);
+                        AESEngine.FileEncrypt(fullpathfile + RelativeName(p.paramvalue), pwddecrypt);
                     }
                     finally
                     {
@@ -178,7 +178,7 @@ namespace RestApi.App_Start
                         System.Runtime.InteropServices.GCHandle gch = System.Runtime.InteropServices.GCHandle.Alloc(pwddecrypt, System.Runtime.InteropServices.GCHandleType.Pinned);
                         try
                         {
-                            AESEngine.FileDecrypt(@fullpathfile + p.paramvalue, @fullpathfile + (p.paramvalue.Replace(".tender.zip", ".decrypted")), pwddecrypt);
+                            AESEngine.FileDecrypt(fullpathfile + p.paramvalue, fullpathfile + p.paramvalue.Replace(".tender.zip", ".decrypted"), pwddecrypt);
                         }
                         finally
                         {
