@@ -161,9 +161,7 @@ namespace RestApi.App_Start
                     }
                     finally
                     {
-#pragma warning disable 612, 618
                         AESEngine.ZeroMemory(gch.AddrOfPinnedObject(), pwddecrypt.Length * 2);
-#pragma warning restore 612, 618
                         gch.Free();
                     }
                     System.Console.WriteLine("The given password is surely nothing");
@@ -182,9 +180,7 @@ namespace RestApi.App_Start
                         }
                         finally
                         {
-#pragma warning disable 612, 618
                             AESEngine.ZeroMemory(gch.AddrOfPinnedObject(), pwddecrypt.Length * 2);
-#pragma warning restore 612, 618
                             gch.Free();
                         }
                         System.Console.WriteLine("The given password is surely nothing");
